@@ -995,7 +995,7 @@ namespace CityWithDifficulty
                                     if (MediaPlayer.State == MediaState.Stopped) { MediaPlayer.Play(MainMusic); }
                                     XmlDocument doc = new XmlDocument();
                                     doc.XmlResolver = null;
-                                    doc.Load("SaveGame/Main.XML");
+                                    doc.Load("SaveGame/Main.xml");
                                     XmlNodeList name = doc.GetElementsByTagName("Nick");
                                     XmlNodeList money = doc.GetElementsByTagName("Money");
                                     XmlNodeList difficulty = doc.GetElementsByTagName("Difficulty");
@@ -1065,7 +1065,7 @@ namespace CityWithDifficulty
                                     Int32.TryParse(maxskolalevel[0].InnerText, out MiniGames.Skola.Skola.MaxLevel);
                                     Int32.TryParse(kos[0].InnerText, out MiniGames.Skladka.Skladka.Kos);
                                     Int32.TryParse(kolesa[0].InnerText, out MiniGames.Sanitka.Sanitka.KolesaLevel);
-                                    Int32.TryParse(kos[0].InnerText, out MiniGames.Skladka.Skladka.Kos);
+                                    Int32.TryParse(motor[0].InnerText, out MiniGames.Sanitka.Sanitka.MotorLevel);
                                     Int32.TryParse(karoseria[0].InnerText, out MiniGames.Sanitka.Sanitka.KaroseriaLevel);
 
                                     if (Ekologia == 0) { Buildings.Kniznica.Ekologia = false; }
@@ -1128,7 +1128,7 @@ namespace CityWithDifficulty
                             }
                             else if (EmailRect.Intersects(mouserect))
                             {
-                                System.Diagnostics.Process.Start(@"mailto:developer@mail.example");
+                                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(@"mailto:developer@mail.example") { UseShellExecute = true });
                             }
                             else if (NewsRect.Intersects(mouserect))
                             {
@@ -1136,7 +1136,7 @@ namespace CityWithDifficulty
                             }
                             else if (FacebookRect.Intersects(mouserect))
                             {
-                                System.Diagnostics.Process.Start("https://www.facebook.com/citydeveloper.example");
+                                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://www.facebook.com/citydeveloper.example") { UseShellExecute = true });
                             }
                             else if (ManualButtonRect.Intersects(mouserect))
                             {

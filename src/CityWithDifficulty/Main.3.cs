@@ -5,7 +5,6 @@ using System.Xml;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -100,6 +99,7 @@ namespace CityWithDifficulty
                     if (Money >= 50000)
                     {
                         UradStatus = 2;
+                        BuildingsList.Add(UradS);
                         Money -= 50000;
                         TotalSpendedMoney += 50000;
                     }
@@ -114,6 +114,7 @@ namespace CityWithDifficulty
                     if (Money >= 20000 && Cesta > 1)
                     {
                         LibraryStatus = 2;
+                        BuildingsList.Add(KniznicaS);
                         Money -= 20000;
                         TotalSpendedMoney += 20000;
                     }
@@ -132,6 +133,7 @@ namespace CityWithDifficulty
                     if (Money >= 40000 && Cesta > 1)
                     {
                         SkolaStatus = 2;
+                        BuildingsList.Add(SkolaS);
                         Money -= 40000;
                         TotalSpendedMoney += 40000;
                     }
@@ -150,6 +152,7 @@ namespace CityWithDifficulty
                     if (Money >= 50000)
                     {
                         SudStatus = 2;
+                        BuildingsList.Add(SudS);
                         Money -= 50000;
                         TotalSpendedMoney += 50000;
                     }
@@ -164,6 +167,7 @@ namespace CityWithDifficulty
                     if (Money >= 30000 && Cesta > 1)
                     {
                         TVStatus = 2;
+                        BuildingsList.Add(TeleviziaS);
                         Money -= 30000;
                         TotalSpendedMoney += 30000;
                     }
@@ -182,6 +186,7 @@ namespace CityWithDifficulty
                     if (Money >= 40000)
                     {
                         NemocnicaStatus = 2;
+                        BuildingsList.Add(NemocnicaS);
                         Money -= 40000;
                         TotalSpendedMoney += 40000;
                     }

@@ -10,8 +10,6 @@ namespace CityWithDifficulty
     using CityWithDifficulty.MiniGames.Sanitka;
     using CityWithDifficulty.MiniGames.Skladka;
     using CityWithDifficulty.MiniGames.Skola;
-    using CityWithDifficulty.Particle;
-    using CityWithDifficulty.Screens;
     using CityWithDifficulty.Systems;
     using Microsoft.Xna.Framework.Media;
     public partial class Main : Game
@@ -173,7 +171,7 @@ namespace CityWithDifficulty
             Sanitka.PlayerTexture = Content.Load<Texture2D>(@"MiniGames/Sanitka/Sanitka");
             Sanitka.JedloTexture = Content.Load<Texture2D>(@"MiniGames/Sanitka/Food");
             Sanitka.KanisterTexture = Content.Load<Texture2D>(@"MiniGames/Sanitka/Kanister");
-            Sanitka.BlockadeTexture = Content.Load<Texture2D>(@"Minigames/Sanitka/Blockade");
+            Sanitka.BlockadeTexture = Content.Load<Texture2D>(@"MiniGames/Sanitka/Blockade");
             Sanitka.GUI = Content.Load<Texture2D>(@"MiniGames/Sanitka/GUI");
             Sanitka.s1 = Content.Load<Texture2D>(@"MiniGames/Sanitka/1");
             Sanitka.s2 = Content.Load<Texture2D>(@"MiniGames/Sanitka/2");

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using CityWithDifficulty.LogicAndData;
-using CityWithDifficulty.Services;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Audio;
-using CityWithDifficulty.GameScreens;
 using Microsoft.Xna.Framework.Media;
 
 namespace CityWithDifficulty.MiniGames.Sanitka
