@@ -143,7 +143,7 @@ namespace CityWithDifficulty {
 					
 					if (Barak1Status == 2) spriteBatch.Draw(Barak1Texture, new Vector2(1000, 195), Color.White);
 				
-					if (SudStatus == 2) spriteBatch.Draw(SudTexture, new Vector2(560, 440), Color.White);
+					if (SudStatus == 2) spriteBatch.Draw(SudTexture, new Vector2(996, 135), Color.White);
 				}
 				else {
 					if (Cesta == 1 || Cesta == 0) spriteBatch.Draw(Map1, new Vector2(0,0), Color.DarkGray);

@@ -768,9 +768,9 @@ namespace CityWithDifficulty
 
             //Hlasitosť hudby
             KeyboardState state = Keyboard.GetState();
-            if (state.IsKeyDown(Keys.M)) { if (CanClick == 1 && MediaPlayer.Volume < 1.0f) { MediaPlayer.Volume = MediaPlayer.Volume + 0.2f; } CanPress = 0; }
+            if (state.IsKeyDown(Keys.M)) { if (CanPress == 1 && MediaPlayer.Volume < 1.0f) { MediaPlayer.Volume = MediaPlayer.Volume + 0.2f; } CanPress = 0; }
             state = Keyboard.GetState();
-            if (state.IsKeyDown(Keys.N)) { if (CanClick == 1 && MediaPlayer.Volume >= 0f) { MediaPlayer.Volume = MediaPlayer.Volume - 0.2f; } CanPress = 0; }
+            if (state.IsKeyDown(Keys.N)) { if (CanPress == 1 && MediaPlayer.Volume >= 0f) { MediaPlayer.Volume = MediaPlayer.Volume - 0.2f; } CanPress = 0; }
 
             if (GameState == 3)
             {
@@ -780,14 +780,14 @@ namespace CityWithDifficulty
                 //knizka
                 if (Kniznica.Showing && mousestate.LeftButton == ButtonState.Pressed)
                 {
-                    if (Buildings.Kniznica.Ekologia) { Rectangle r = new Rectangle(400, 50, EkoSlov.Width, EkoSlov.Height); if (r.Intersects(mouserect)) { Kniznica.ShowBook(2, 1, 3); } }
-                    if (Buildings.Kniznica.FairTrade) { Rectangle r = new Rectangle(817, 190, FtrSlov.Width, FtrSlov.Height); if (r.Intersects(mouserect)) { Kniznica.ShowBook(3, 1, 3); } }
-                    if (Buildings.Kniznica.Katastrofy) { Rectangle r = new Rectangle(514, 318, KatSlov.Width, KatSlov.Height); if (r.Intersects(mouserect)) { Kniznica.ShowBook(4, 1, 3); } }
+                    if (Buildings.Kniznica.Ekologia) { Rectangle r = new Rectangle(400, 50, EkoSlov.Width, EkoSlov.Height); if (r.Intersects(mouserect)) { Kniznica.ShowBook(2, CurrentBookPage = 1, 3); } }
+                    if (Buildings.Kniznica.FairTrade) { Rectangle r = new Rectangle(817, 190, FtrSlov.Width, FtrSlov.Height); if (r.Intersects(mouserect)) { Kniznica.ShowBook(3, CurrentBookPage = 1, 3); } }
+                    if (Buildings.Kniznica.Katastrofy) { Rectangle r = new Rectangle(514, 318, KatSlov.Width, KatSlov.Height); if (r.Intersects(mouserect)) { Kniznica.ShowBook(4, CurrentBookPage = 1, 3); } }
                     {
                         Rectangle r = new Rectangle(684, 460, AutSlov.Width, AutSlov.Height);
                         if (r.Intersects(mouserect))
                         {
-                            Kniznica.ShowBook(5, 1, 3);
+                            Kniznica.ShowBook(5, CurrentBookPage = 1, 3);
                         }
                     }
                 }
@@ -1140,7 +1140,7 @@ namespace CityWithDifficulty
                             }
                             else if (ManualButtonRect.Intersects(mouserect))
                             {
-                                Kniznica.ShowBook(1, 1, 4);
+                                Kniznica.ShowBook(1, CurrentBookPage = 1, 4);
                                 CanClick = 0;
                             }
                         }

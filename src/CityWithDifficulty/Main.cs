@@ -127,7 +127,7 @@ namespace CityWithDifficulty
             UradRectangle = new Rectangle(540, 145, UradTexture.Width, UradTexture.Height);
             NemocnicaRectangle = new Rectangle(223, 190, NemocnicaTexture.Width, NemocnicaTexture.Height);
             SkolaRectangle = new Rectangle(800, 402, SkolaTexture.Width, SkolaTexture.Height);
-            SudRectangle = new Rectangle(2000, 135, SudTexture.Width, SudTexture.Height);
+            SudRectangle = new Rectangle(996, 135, SudTexture.Width, SudTexture.Height);
             TVRectangle = new Rectangle(860, 100, TVTexture.Width, TVTexture.Height);
             Barak2Rectangle = new Rectangle(314, 0, Barak2Texture.Width, Barak2Texture.Height);
             BaracekRectangle = new Rectangle(1063, 250, BaracekTexture.Width, BaracekTexture.Height);
