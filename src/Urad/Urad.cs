@@ -162,7 +162,7 @@ namespace CityWithDifficulty.Buildings
                     }
                     else
                     {
-                        Main.Urad.SetQuestionMessage(3, "Nemáš 2000$!", "You don't have 2000$!", "Vo vašom meste sa má konať dobročinný koncert.Vaša stará kapela chce 2000$ za účinkovanie.Ponúkla sa vám aj nová kapela ktorá sa chce zviditelniť.", "There is going to be benefit concert in your City Your old band wants $ 2000  for a concert But you can accept free offer from new band which wants to raise its profile.", "Stará kapela", "Old Band", "Nová kapela", "New Band");
+                        Main.Urad.SetQuestionMessage(23, "Nemáš 2000$!", "You don't have 2000$!", "Vo vašom meste sa má konať dobročinný koncert.Vaša stará kapela chce 2000$ za účinkovanie.Ponúkla sa vám aj nová kapela ktorá sa chce zviditelniť.", "There is going to be benefit concert in your City Your old band wants $ 2000  for a concert But you can accept free offer from new band which wants to raise its profile.", "Stará kapela", "Old Band", "Nová kapela", "New Band");
                     }
                     break;
                 case (1):
@@ -194,7 +194,7 @@ namespace CityWithDifficulty.Buildings
                     }
                     else
                     {
-                        Main.Urad.SetQuestionMessage(2, "Nemáš 20000$!", "You don't have 30000$", "Výstavba nových bezbariérových bytoviek vás bude stáť 30000$ ", "Construction of new barrier-free apartment\nhouses will cost you 30000$", "Postaviť", "Build", "Odmietnuť", "Decline");
+                        Main.Urad.SetQuestionMessage(7, "Nemáš 20000$!", "You don't have 30000$", "Výstavba nových bezbariérových bytoviek vás bude stáť 30000$ ", "Construction of new barrier-free apartment\nhouses will cost you 30000$", "Postaviť", "Build", "Odmietnuť", "Decline");
                     }
                     break;
                 case (4):
@@ -232,7 +232,7 @@ namespace CityWithDifficulty.Buildings
                     }
                     else
                     {
-                        Main.Urad.SetQuestionMessage(4, "Nemáš 15000$", "You don't have 15000$", "Prišlo vám veľa sťažností na\nrómsku osadu pri meste.Stavebná\n firma vám ponúkla že postaví pri meste\nunimobunky pre rómov z osady.\nVýstavba vás bude stáť 15000$.", "You've received many complaints to Gypsy settlement which is near to the city.Building company offered you that they will build portable mounted housing units for 15000$", "Áno", "Yes", "Nie", "No");
+                        Main.Urad.SetQuestionMessage(24, "Nemáš 15000$", "You don't have 15000$", "Prišlo vám veľa sťažností na\nrómsku osadu pri meste.Stavebná\n firma vám ponúkla že postaví pri meste\nunimobunky pre rómov z osady.\nVýstavba vás bude stáť 15000$.", "You've received many complaints to Gypsy settlement which is near to the city.Building company offered you that they will build portable mounted housing units for 15000$", "Áno", "Yes", "Nie", "No");
                     }
                     break;
                 case (5):
