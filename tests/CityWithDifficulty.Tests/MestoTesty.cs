@@ -220,7 +220,6 @@ namespace CityWithDifficulty.Tests
             });
             int obcania = hra.Get(() => Citizens.CitizensList.Count);
             int[] mensiny = hra.Get(() => new[] { Mensiny.VozickariPopulacia, Mensiny.CudzinciPopulacia, Mensiny.RomoviaPopulacia });
-            int drogisti = hra.Get(() => Citizens.CitizensList.Count(c => c.Zavislost == 1));
             hra.Click(330, 680);
             Assert.True(File.Exists("SaveGame/Main.xml"));
             hra.Click(630, 435);
@@ -246,7 +245,7 @@ namespace CityWithDifficulty.Tests
             Assert.Same(Urad.Kolesa3, hra.Get(() => Urad.SanitkaKoleso));
             Assert.Equal(obcania, hra.Get(() => Citizens.CitizensList.Count));
             Assert.Equal(mensiny, hra.Get(() => new[] { Mensiny.VozickariPopulacia, Mensiny.CudzinciPopulacia, Mensiny.RomoviaPopulacia }));
-            Assert.Equal(drogisti, hra.Get(() => Citizens.Drogisti));
+            Assert.Equal(hra.Get(() => Citizens.CitizensList.Count(c => c.Zavislost == 1)), hra.Get(() => Citizens.Drogisti));
 
             Directory.Delete("SaveGame", true);
             hra.Run(() => Main.GameState = 0);

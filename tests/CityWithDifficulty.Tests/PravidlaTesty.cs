@@ -132,11 +132,11 @@ namespace CityWithDifficulty.Tests
             Assert.Equal(1000, hra.Get(() => Main.Money));
             hra.Click(630, 435);
 
-            int spokojnost = hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1).Spokojnost);
+            int spokojnost = hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1 && c.Zavislost > 1).Spokojnost);
             hra.Run(() => Main.Urad.SetQuestionMessage(1, "Ponuka", "Offer", "Úplatok 250000$.", "A 250000$ bribe.", "Prijať", "Accept", "Odmietnuť", "Decline"));
             hra.Click(529, 480);
             Assert.Equal(251000, hra.Get(() => Main.Money));
-            Assert.Equal(spokojnost - 35, hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1).Spokojnost));
+            Assert.Equal(spokojnost - 35, hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1 && c.Zavislost > 1).Spokojnost));
             Assert.Equal("", hra.Get(() => Urad.MessageText));
         }
     }
