@@ -28,12 +28,12 @@ namespace CityWithDifficulty.Buildings
         //Otázka, štyri odpovede a číslo správnej, po slovensky a po anglicky
         private static string[,] Otazky = new string[,]
         {
-            { "Čo skúma ekológia?", "Vzťahy organizmov a prostredia", "Pohyb planét", "Ceny na burze", "Stavbu motorov", "1",
-              "What does ecology study?", "Organisms and environment", "Movement of planets", "Stock prices", "Engine design" },
+            { "Čo skúma ekológia?", "Život a prostredie", "Pohyb planét", "Ceny na burze", "Stavbu motorov", "1",
+              "What does ecology study?", "Life and environment", "Movement of planets", "Stock prices", "Engine design" },
             { "Do ktorého koša patrí sklenená fľaša?", "Papier", "Plasty", "Sklo", "Bioodpad", "3",
               "Which bin does a glass bottle go into?", "Paper", "Plastics", "Glass", "Bio waste" },
-            { "Čo zaručuje logo Fair Trade?", "Najnižšiu cenu", "Férovú cenu pre pestovateľov", "Dovoz zo Slovenska", "Bio kvalitu", "2",
-              "What does the Fair Trade logo guarantee?", "The lowest price", "A fair price for growers", "Import from Slovakia", "Organic quality" },
+            { "Čo zaručuje logo Fair Trade?", "Najnižšiu cenu", "Férovú cenu farmárom", "Dovoz zo Slovenska", "Bio kvalitu", "2",
+              "What does the Fair Trade logo guarantee?", "The lowest price", "Fair pay for farmers", "Import from Slovakia", "Organic quality" },
             { "Ktorý odpad je nebezpečný?", "Šupky z ovocia", "Noviny", "Rádioaktívny odpad", "Kartón", "3",
               "Which waste is hazardous?", "Fruit peels", "Newspapers", "Radioactive waste", "Cardboard" },
             { "V ktorom roku zasiahlo Haiti zemetrasenie?", "2001", "2005", "2008", "2010", "4",
@@ -44,8 +44,8 @@ namespace CityWithDifficulty.Buildings
               "What belongs to bio waste?", "Batteries", "Potato peels", "Cans", "Light bulbs" },
             { "Ktorá krajina EÚ vyprodukovala najviac odpadu na hlavu?", "Slovensko", "Poľsko", "Dánsko", "Rumunsko", "3",
               "Which EU country produced most waste per person?", "Slovakia", "Poland", "Denmark", "Romania" },
-            { "Čo šetrí prírodu najviac?", "Odpadu vôbec nevytvoriť", "Spáliť ho", "Zakopať ho", "Vyhodiť ho do rieky", "1",
-              "What saves nature most?", "Not to make waste at all", "To burn it", "To bury it", "To throw it into a river" },
+            { "Čo šetrí prírodu najviac?", "Netvoriť odpad", "Spáliť ho", "Zakopať ho", "Vyhodiť ho do rieky", "1",
+              "What saves nature most?", "Not to make waste", "To burn it", "To bury it", "Throw it in a river" },
             { "Koľko ton odpadu vyprodukovala EÚ v roku 2008?", "2,65 milióna", "26,5 milióna", "2,65 miliardy", "265 miliárd", "3",
               "How many tons of waste did the EU produce in 2008?", "2.65 million", "26.5 million", "2.65 billion", "265 billion" }
         };
@@ -102,7 +102,7 @@ namespace CityWithDifficulty.Buildings
             }
             else
             {
-                Main.ShowInfoBox(2, true, "Kvíz", "Quiz", "Nesprávna odpoveď. Správne ste odpovedali na " + spravne + " otázok.\nOdmena: " + peniaze + "$ a " + skusenosti + " skúseností.", "Wrong answer. You answered " + spravne + " questions correctly.\nReward: " + peniaze + "$ and " + skusenosti + " experience.");
+                Main.ShowInfoBox(2, true, "Kvíz", "Quiz", "Nesprávna odpoveď. Počet správnych odpovedí: " + spravne + ".\nOdmena: " + peniaze + "$ a " + skusenosti + " skúseností.", "Wrong answer. Correct answers: " + spravne + ".\nReward: " + peniaze + "$ and " + skusenosti + " experience.");
             }
         }
 

@@ -170,7 +170,9 @@ namespace CityWithDifficulty.Tests
             Assert.Equal(10, hra.Get(() => Main.Karma));
             Assert.Equal(2, auto.CurrentWay);
 
-            hra.Snimky(5);
+            hra.Click(400, 20);
+            Assert.Equal("Archív správ", hra.Get(() => Main.InfoBoxHead));
+            Assert.StartsWith(hra.Get(() => Other.ScrollingText), hra.Get(() => Main.InfoBoxText));
             Assert.Equal(2, hra.Get(() => Weather.Type));
             Assert.True(hra.Get(() => auto.Pos.X) > -60);
             hra.Run(() => { Main.ShowWeather = false; foreach (Citizens.Citizen c in Citizens.CitizensList) { c.Spokojnost = 60; } });
