@@ -176,12 +176,17 @@ namespace CityWithDifficulty.Tests
             });
         }
 
+        // Hra končí dverami v hlavnom menu; ak sa nezavrie, test kolekcie zlyhá
         public void Dispose()
         {
-            if (vlakno.IsAlive)
+            Mesto();
+            Run(() => Main.GameState = 0);
+            Click(1178, 96);
+            if (!vlakno.Join(TimeSpan.FromSeconds(20)))
             {
                 fronta.Enqueue(() => Game.Exit());
                 vlakno.Join(TimeSpan.FromSeconds(20));
+                throw new Exception("dvere v menu hru neukončili");
             }
         }
     }
