@@ -181,8 +181,12 @@ namespace CityWithDifficulty.Tests
         {
             Mesto();
             Run(() => Main.GameState = 0);
-            Click(1178, 96);
-            if (!vlakno.Join(TimeSpan.FromSeconds(20)))
+            Cakaj(() => Main.CanClick == 1);
+            Mys(1178, 96);
+            Xdotool("mousedown 1");
+            bool skoncila = vlakno.Join(TimeSpan.FromSeconds(20));
+            Xdotool("mouseup 1");
+            if (!skoncila)
             {
                 fronta.Enqueue(() => Game.Exit());
                 vlakno.Join(TimeSpan.FromSeconds(20));
