@@ -76,6 +76,15 @@ namespace CityWithDifficulty.Tests
             hra.Click(630, 435);
             Assert.Equal(35, hra.Get(() => Urad.DPH));
 
+            int liecebna = hra.Get(() => Urad.Liecebna);
+            hra.Click(818, 480);
+            Assert.Equal(5, hra.Get(() => Main.Urad.MenuState));
+            hra.Click(845, 217);
+            hra.Click(550, 445);
+            Assert.Equal(liecebna + 1, hra.Get(() => Urad.Liecebna));
+            Assert.Equal(30000 - liecebna * 10000, hra.Get(() => Main.Money));
+            hra.Run(() => Main.Money = 30000);
+
             hra.Click(338, 475);
             Assert.Equal(7, hra.Get(() => Main.Urad.MenuState));
             hra.Click(866, 244);
@@ -86,7 +95,7 @@ namespace CityWithDifficulty.Tests
             Assert.Equal(2, hra.Get(() => MiniGames.Skladka.Skladka.Kos));
             Assert.Equal(10000, hra.Get(() => Main.Money));
             Assert.Same(Main.Bin2Sized, hra.Get(() => Main.BinSizedTexture));
-            hra.Run(() => { MiniGames.Skladka.Skladka.Kos = 1; Urad.DPH = 20; });
+            hra.Run(() => { MiniGames.Skladka.Skladka.Kos = 1; Urad.DPH = 20; Urad.Liecebna = 1; });
         }
 
         [Fact]
