@@ -1030,6 +1030,9 @@ namespace CityWithDifficulty
                                     XmlNodeList kolesa = doc.GetElementsByTagName("KolesaLevel");
                                     XmlNodeList motor = doc.GetElementsByTagName("MotorLevel");
                                     XmlNodeList karoseria = doc.GetElementsByTagName("KaroseriaLevel");
+                                    XmlNodeList barak1 = doc.GetElementsByTagName("Barak1");
+                                    XmlNodeList barak2 = doc.GetElementsByTagName("Barak2");
+                                    XmlNodeList baracek = doc.GetElementsByTagName("Baracek");
                                     int Ekologia, FairTrade, Katastrofy;
                                     Int32.TryParse(exp[0].InnerText, out CurrentExp);
                                     Int32.TryParse(level[0].InnerText, out Level);
@@ -1067,6 +1070,10 @@ namespace CityWithDifficulty
                                     Int32.TryParse(kolesa[0].InnerText, out MiniGames.Sanitka.Sanitka.KolesaLevel);
                                     Int32.TryParse(motor[0].InnerText, out MiniGames.Sanitka.Sanitka.MotorLevel);
                                     Int32.TryParse(karoseria[0].InnerText, out MiniGames.Sanitka.Sanitka.KaroseriaLevel);
+                                    Int32.TryParse(barak1[0].InnerText, out Barak1Status);
+                                    Int32.TryParse(barak2[0].InnerText, out Barak2Status);
+                                    Int32.TryParse(baracek[0].InnerText, out BaracekStatus);
+                                    Int32.TryParse(pripady[0].InnerText, out Buildings.Sud.Solved);
 
                                     if (Ekologia == 0) { Buildings.Kniznica.Ekologia = false; }
                                     if (Ekologia == 1) { Buildings.Kniznica.Ekologia = true; }
@@ -1076,7 +1083,7 @@ namespace CityWithDifficulty
                                     if (Katastrofy == 0) { Buildings.Kniznica.Katastrofy = false; }
 
                                     Systems.Weather.List.Clear();
-                                    Buildings.Urad.DPH = 20;
+                                    Int32.TryParse(dph[0].InnerText, out Buildings.Urad.DPH);
                                     Nick = name[0].InnerText;
                                     Month = month[0].InnerText;
                                     Mensiny.Load();

@@ -225,7 +225,7 @@ namespace CityWithDifficulty.Tests
             hra.Run(() =>
             {
                 Main.Money = 123456; Main.Month = "Aug"; Main.Level = 3; Main.CurrentExp = 42; Main.Cesta = 2;
-                Main.UradStatus = 2; Main.LibraryStatus = 2;
+                Main.UradStatus = 2; Main.LibraryStatus = 2; Main.Barak1Status = 2; Main.BaracekStatus = 2; Urad.DPH = 35; Sud.Solved = 2;
                 MiniGames.Skladka.Skladka.Kos = 2; MiniGames.Sanitka.Sanitka.KolesaLevel = 3;
                 MiniGames.Sanitka.Sanitka.MotorLevel = 2; MiniGames.Sanitka.Sanitka.KaroseriaLevel = 3;
             });
@@ -238,6 +238,7 @@ namespace CityWithDifficulty.Tests
             hra.Run(() =>
             {
                 Main.Money = 1; Main.Month = "Jan"; Main.Level = 1; Main.Cesta = 1; Main.UradStatus = 0; Main.LibraryStatus = 0;
+                Main.Barak1Status = 0; Main.BaracekStatus = 0; Urad.DPH = 20; Sud.Solved = 0;
                 MiniGames.Skladka.Skladka.Kos = 1; MiniGames.Sanitka.Sanitka.KolesaLevel = 1;
                 MiniGames.Sanitka.Sanitka.MotorLevel = 1; MiniGames.Sanitka.Sanitka.KaroseriaLevel = 1;
                 Citizens.CitizensList.Clear(); Mensiny.VozickariPopulacia = 0; Main.BinSizedTexture = Main.Bin1Sized;
@@ -251,6 +252,7 @@ namespace CityWithDifficulty.Tests
             Assert.Equal(2, hra.Get(() => Main.Cesta));
             Assert.Equal(2, hra.Get(() => Main.UradStatus));
             Assert.Contains("Kniznica", hra.Get(() => Main.BuildingsList.ToList()));
+            Assert.Equal(new[] { 2, 0, 2, 35, 2 }, hra.Get(() => new[] { Main.Barak1Status, Main.Barak2Status, Main.BaracekStatus, Urad.DPH, Sud.Solved }));
             Assert.Equal(new[] { 2, 3, 2, 3 }, hra.Get(() => new[] { MiniGames.Skladka.Skladka.Kos, MiniGames.Sanitka.Sanitka.KolesaLevel, MiniGames.Sanitka.Sanitka.MotorLevel, MiniGames.Sanitka.Sanitka.KaroseriaLevel }));
             Assert.Same(Main.Bin2Sized, hra.Get(() => Main.BinSizedTexture));
             Assert.Same(Urad.Kolesa3, hra.Get(() => Urad.SanitkaKoleso));
@@ -263,7 +265,7 @@ namespace CityWithDifficulty.Tests
             hra.Click(640, 505);
             Assert.Equal(0, hra.Get(() => Main.GameState));
             Assert.Equal("Neexistuje žiadna uložená hra", hra.Get(() => Main.InfoBoxText));
-            hra.Run(() => { MiniGames.Skladka.Skladka.Kos = 1; MiniGames.Sanitka.Sanitka.KolesaLevel = 1; MiniGames.Sanitka.Sanitka.MotorLevel = 1; MiniGames.Sanitka.Sanitka.KaroseriaLevel = 1; });
+            hra.Run(() => { MiniGames.Skladka.Skladka.Kos = 1; MiniGames.Sanitka.Sanitka.KolesaLevel = 1; MiniGames.Sanitka.Sanitka.MotorLevel = 1; MiniGames.Sanitka.Sanitka.KaroseriaLevel = 1; Urad.DPH = 20; });
         }
 
         [Fact]
