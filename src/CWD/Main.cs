@@ -365,7 +365,7 @@ namespace CityWithDifficulty
                         }
                     }
                     //Dokoncene akcie
-                    if (Urad.MenuState == 4 || Urad.MenuState == 8 || Urad.MenuState == 9 && CanClick == 1)
+                    if ((Urad.MenuState == 4 || Urad.MenuState == 8 || Urad.MenuState == 9) && CanClick == 1)
                     {
                         if (mouserect.Intersects(Buildings.Urad.No) && !ShowingBox)
                         {
@@ -373,7 +373,7 @@ namespace CityWithDifficulty
                             CanClick = 0;
                         }
                     }
-                    if (Urad.MenuState == 5 || Urad.MenuState == 9 || Urad.MenuState == 10 && CanClick == 1)
+                    if ((Urad.MenuState == 5 || Urad.MenuState == 9 || Urad.MenuState == 10) && CanClick == 1)
                     {
                         if (mouserect.Intersects(Buildings.Urad.Yes) && !ShowingBox)
                         {
@@ -902,7 +902,7 @@ namespace CityWithDifficulty
                     if (BigQuestionBoxRectYes.Intersects(mouserect) && CanClick == 1 && BoxType == 2 && InfoType == 2) { Click.Play(); QuestionBoxAccepted(); CanClick = 0; BeginDraw(); }
 
                 }
-                if (Urad.ShowingUrad && CanClick == 1 && Urad.ShowingMessage)
+                if (Urad.ShowingUrad && CanClick == 1 && Urad.ShowingMessage && Urad.MenuState == 2)
                 {
                     if (Buildings.Urad.Yes.Intersects(mouserect)) { Urad.Accepted(); Urad.ShowingMessage = false; Buildings.Urad.MessageText = ""; }
                     if (Buildings.Urad.No.Intersects(mouserect)) { Urad.Declined(); Urad.ShowingMessage = false; Buildings.Urad.MessageText = ""; }

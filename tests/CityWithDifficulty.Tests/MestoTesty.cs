@@ -57,11 +57,24 @@ namespace CityWithDifficulty.Tests
             hra.Run(() => { Main.UradStatus = 2; Main.Money = 30000; });
             hra.Click(690, 220);
             Assert.True(hra.Get(() => Main.Urad.ShowingUrad));
+            // Ponuka neprichádza pod otvorenú poštu, príde po zatvorení úradu
+            hra.Click(338, 280);
+            Assert.Equal("", hra.Zivot(() => Urad.MessageText, 120));
+            hra.Click(1240, 400);
+            Assert.NotEqual("", hra.Zivot(() => Urad.MessageText, 120));
+            hra.Click(690, 220);
+            hra.Click(338, 280);
+            // Prečítaná ponuka sa nezodpovie tlačidlom prieskumu v Info
+            hra.Click(338, 182);
             hra.Click(529, 480);
             Assert.Equal(8, hra.Get(() => Main.Urad.MenuState));
             Assert.Equal(25000, hra.Get(() => Main.Money));
+            Assert.NotEqual("", hra.Get(() => Urad.MessageText));
+            hra.Click(818, 480);
+            hra.Click(818, 480);
+            hra.Click(529, 480);
+            Assert.Equal(9, hra.Get(() => Main.Urad.MenuState));
 
-            Assert.NotEqual("", hra.Zivot(() => Urad.MessageText, 120));
             hra.Click(338, 280);
             Assert.Equal(2, hra.Get(() => Main.Urad.MenuState));
             hra.Click(529, 480);

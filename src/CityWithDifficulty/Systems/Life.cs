@@ -99,7 +99,7 @@ namespace CityWithDifficulty.Systems
             }
 
             //Úrad
-            if (Main.UradStatus == 2 && Buildings.Urad.MessageText == "")
+            if (Main.UradStatus == 2 && Buildings.Urad.MessageText == "" && !Main.Urad.ShowingUrad)
             {
                 PonukaTimer -= Main.TimeUpdate;
                 if (PonukaTimer <= TimeSpan.Zero)
