@@ -1136,14 +1136,16 @@ namespace CityWithDifficulty
                             else if (EmailRect.Intersects(mouserect))
                             {
                                 System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(@"mailto:developer@mail.example") { UseShellExecute = true });
+                                CanClick = 0;
                             }
                             else if (NewsRect.Intersects(mouserect))
                             {
-                                ShowInfoBox(2, true, "Novinky", "News", "*Celková zmena mesta\n*Nová minihra - Škola\n*Dokončená minihra - Kvíz\n*V meste môže vypuknúť požiar\n*Prieskum v úrade\n*Minihry sú rozdelené na levely\n*Krátke správy o diani v meste a archív\n*Nové prípady na súde\n*Nové rozhodnutia", "");
+                                ShowInfoBox(2, true, "Novinky", "News", "*Celková zmena mesta\n*Nová minihra - Škola\n*Dokončená minihra - Kvíz\n*V meste môže vypuknúť požiar\n*Prieskum v úrade\n*Minihry sú rozdelené na levely\n*Krátke správy o diani v meste a archív\n*Nové prípady na súde\n*Nové rozhodnutia", "*Overall change of the city\n*New minigame - School\n*Finished minigame - Quiz\n*A fire can break out in the city\n*Survey in the city hall\n*Minigames are divided into levels\n*Short news from the city and an archive\n*New court cases\n*New decisions");
                             }
                             else if (FacebookRect.Intersects(mouserect))
                             {
                                 System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://www.facebook.com/citydeveloper.example") { UseShellExecute = true });
+                                CanClick = 0;
                             }
                             else if (ManualButtonRect.Intersects(mouserect))
                             {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Xunit;
 using CityWithDifficulty.Systems;
@@ -77,8 +78,15 @@ namespace CityWithDifficulty.Tests
         {
             hra.Click(1070, 676);
             Assert.Equal("Novinky", hra.Get(() => Main.InfoBoxHead));
+            int riadky = hra.Get(() => Main.InfoBoxText.Split('\n').Length);
             hra.Click(650, 520);
             Assert.False(hra.Get(() => Main.ShowingBox));
+            hra.Run(() => Main.Language = 2);
+            hra.Click(1070, 676);
+            Assert.Equal("News", hra.Get(() => Main.InfoBoxHead));
+            Assert.Equal(riadky, hra.Get(() => Main.InfoBoxText.Split('\n').Count(r => r.StartsWith("*"))));
+            hra.Click(650, 520);
+            hra.Run(() => Main.Language = 1);
 
             string priecinok = Path.Combine(Path.GetTempPath(), "cwd-xdg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(priecinok);
@@ -94,6 +102,8 @@ namespace CityWithDifficulty.Tests
                 hra.Cakaj(() => File.Exists(zaznam) && File.ReadAllText(zaznam).Contains("mailto:developer@mail.example"));
                 hra.Click(1226, 676);
                 hra.Cakaj(() => File.ReadAllText(zaznam).Contains("https://www.facebook.com/citydeveloper.example"));
+                hra.Snimky(30);
+                Assert.Equal(new[] { "mailto:developer@mail.example", "https://www.facebook.com/citydeveloper.example" }, File.ReadAllLines(zaznam));
                 Assert.Equal(0, hra.Get(() => Main.GameState));
             }
             finally
