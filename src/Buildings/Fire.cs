@@ -73,13 +73,13 @@ namespace CityWithDifficulty.Buildings
                             Sprite = new Rectangle(996, 135, Main.SudTexture.Width, Main.SudTexture.Height);
                             break;
                         case "Televizia":
-                            Sprite = new Rectangle(573, 335, Main.TVTexture.Width, Main.TVTexture.Height);
+                            Sprite = new Rectangle(860, 100, Main.TVTexture.Width, Main.TVTexture.Height);
                             break;
                         case "Urad":
                             Sprite = new Rectangle(567, 190, Main.UradTexture.Width, Main.UradTexture.Height);
                             break;
                         case "Kniznica":
-                            Sprite = new Rectangle(691, 24, Main.KniznicaTexture.Width, Main.KniznicaTexture.Height);
+                            Sprite = new Rectangle(380, 450, Main.KniznicaTexture.Width, Main.KniznicaTexture.Height);
                             break;
                         case "Skola":
                             Sprite = new Rectangle(882, 402, Main.SkolaTexture.Width, Main.SkolaTexture.Height);

@@ -298,7 +298,7 @@ namespace CityWithDifficulty {
 						spriteBatch.Draw(Buildings.Fire.MediumFire, new Vector2(310, 98), Color.White);
 					}
 					if (Buildings.Fire.Random == "Televizia") {
-						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(612, 512), Color.White);
+						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(880, 110), Color.White);
 					}
 					if (Buildings.Fire.Random == "Sud") {
 						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(1123, 251), Color.White);
@@ -316,7 +316,7 @@ namespace CityWithDifficulty {
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(1126, 429), Color.White);
 					}
 					if (Buildings.Fire.Random == "Kniznica") {
-						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(745, 97), Color.White);
+						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(440, 490), Color.White);
 					}
 				}
 			}

@@ -214,9 +214,21 @@ namespace CityWithDifficulty.Tests
             Assert.True(hra.Get(() => Life.Fire) > TimeSpan.FromMinutes(1));
             hra.Click(225, 225);
             Assert.True(hra.Get(() => Fire.BucketPicked));
-            hra.Mys(760, 80);
+            hra.Mys(450, 500);
             Assert.False(hra.Get(() => Fire.OnFire));
             Assert.True(hra.Get(() => Fire.Uhasene));
+
+            // Horiacu televíziu uhasí vedro prinesené na jej budovu (TVRectangle 860,100)
+            hra.Run(() =>
+            {
+                Main.TVStatus = 2; Main.BuildingsList.Remove(Main.KniznicaS); Main.BuildingsList.Add(Main.TeleviziaS);
+                Fire.BucketPicked = false; Life.Fire = TimeSpan.Zero;
+            });
+            hra.Cakaj(() => Fire.OnFire);
+            Assert.Equal("Televizia", hra.Get(() => Fire.Random));
+            hra.Click(225, 225);
+            hra.Mys(910, 150);
+            Assert.False(hra.Get(() => Fire.OnFire));
         }
 
         [Fact]
