@@ -158,7 +158,7 @@ namespace CityWithDifficulty {
 				
 					if (NemocnicaStatus == 2) spriteBatch.Draw(NemocnicaTexture, new Vector2(223, 190), Color.DarkGray);
 				
-					if (SkolaStatus == 2) spriteBatch.Draw(SkolaTexture, new Vector2(800, 402), Color.DarkGray);
+					if (SkolaStatus == 2) spriteBatch.Draw(SkolaTexture, new Vector2(860, 427), Color.DarkGray);
 					
 					if (TVStatus == 2) spriteBatch.Draw(TVTexture, new Vector2(860, 100), Color.DarkGray);
 				
@@ -166,7 +166,7 @@ namespace CityWithDifficulty {
 				
 					if (Barak1Status == 2) spriteBatch.Draw(Barak1Texture, new Vector2(1000, 195), Color.DarkGray);
 				
-					if (SudStatus == 2) spriteBatch.Draw(SudTexture, new Vector2(900, 135), Color.DarkGray);
+					if (SudStatus == 2) spriteBatch.Draw(SudTexture, new Vector2(996, 135), Color.DarkGray);
 				}
 
 				if (Urad.Osvetlenie > 0) spriteBatch.Draw(LampaTexture, new Vector2(366, 338-LampaTexture.Height), Color.White);
@@ -205,8 +205,8 @@ namespace CityWithDifficulty {
 				if (Karma < 20) spriteBatch.Draw(Evil, new Vector2(1190, 629), Color.White);
 				if (Karma > 80) spriteBatch.Draw(Angel, new Vector2(1190, 629), Color.White);
 				
-				if (Karma > 20 && Karma <= 49) spriteBatch.Draw(Sad, new Vector2(1190, 629), Color.White);
-				if (Karma > 50 && Karma < 80) spriteBatch.Draw(Good, new Vector2(1190, 629), Color.White);
+				if (Karma >= 20 && Karma <= 49) spriteBatch.Draw(Sad, new Vector2(1190, 629), Color.White);
+				if (Karma >= 50 && Karma <= 80) spriteBatch.Draw(Good, new Vector2(1190, 629), Color.White);
 				
 				if (CurrentExp > 0) spriteBatch.Draw(ExpRect, ExpRectangle, Color.White);
 				spriteBatch.DrawString(HeadFont, "Level: " + Level, new Vector2(610, 54), Color.Gray);
@@ -347,16 +347,17 @@ namespace CityWithDifficulty {
 			}
 			
 			if (Urad.ShowingUrad) {
+				int spolu = Math.Max(1, Systems.Mensiny.CudzinciPopulacia + Systems.Mensiny.RomoviaPopulacia + Systems.Mensiny.VozickariPopulacia);
 				spriteBatch.Draw(Buildings.Urad.UradTexture, new Vector2(0, 0), Color.White);
 				if (Urad.MenuState == 10) {
 					spriteBatch.Draw(SudPripad, new Vector2(0, 0), Color.White);
-					spriteBatch.Draw(RedChart, new Rectangle(447, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Drogisti*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Drogisti*3), Color.Red);
-					spriteBatch.Draw(GreenChart, new Rectangle(500, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Alkoholisti*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia)*Citizens.Alkoholisti*3), Color.Green);
-					spriteBatch.Draw(BlueChart, new Rectangle(560, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Cigaretisti*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia)*Citizens.Cigaretisti*3), Color.Blue);
+					spriteBatch.Draw(RedChart, new Rectangle(447, 400-100 * Citizens.Drogisti / spolu*3, 40, 100 * Citizens.Drogisti / spolu*3), Color.Red);
+					spriteBatch.Draw(GreenChart, new Rectangle(500, 400-100 * Citizens.Alkoholisti / spolu*3, 40, 100 * Citizens.Alkoholisti / spolu*3), Color.Green);
+					spriteBatch.Draw(BlueChart, new Rectangle(560, 400-100 * Citizens.Cigaretisti / spolu*3, 40, 100 * Citizens.Cigaretisti / spolu*3), Color.Blue);
 
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Drogisti).ToString(), new Vector2(447, 400), Color.White);
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Alkoholisti).ToString(), new Vector2(500, 400), Color.White);
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Cigaretisti).ToString(), new Vector2(560, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Citizens.Drogisti / spolu).ToString(), new Vector2(447, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Citizens.Alkoholisti / spolu).ToString(), new Vector2(500, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Citizens.Cigaretisti / spolu).ToString(), new Vector2(560, 400), Color.White);
 					
 					if (Language == 1) {
 						spriteBatch.DrawString(HeadFont, "                         Závislosti (%)", new Vector2(419, 148), Color.Gray);
@@ -366,7 +367,7 @@ namespace CityWithDifficulty {
 						spriteBatch.DrawString(HeadFont, "\n\n\nCigarety", new Vector2(794, 220), Color.Blue);
 					}
 					else {
-						spriteBatch.DrawString(HeadFont, "                         Minorities (%)", new Vector2(419, 148), Color.Gray);
+						spriteBatch.DrawString(HeadFont, "                         Addictions (%)", new Vector2(419, 148), Color.Gray);
 						spriteBatch.DrawString(HeadFont, "Legend:", new Vector2(794, 220), Color.Black);
 						spriteBatch.DrawString(HeadFont, "\nDrugs", new Vector2(794, 220), Color.Red);
 						spriteBatch.DrawString(HeadFont, "\n\nAlcohol", new Vector2(794, 220), Color.Green);
@@ -376,13 +377,13 @@ namespace CityWithDifficulty {
 				
 				if (Urad.MenuState == 9) {
 					spriteBatch.Draw(SudPripad, new Vector2(0, 0), Color.White);
-					spriteBatch.Draw(RedChart, new Rectangle(447, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Sportovci*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Sportovci*3), Color.Red);
-					spriteBatch.Draw(GreenChart, new Rectangle(500, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.ITckari*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia)*Citizens.ITckari*3), Color.Green);
-					spriteBatch.Draw(BlueChart, new Rectangle(560, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Psickari*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia)*Citizens.Psickari*3), Color.Blue);
+					spriteBatch.Draw(RedChart, new Rectangle(447, 400-100 * Citizens.Sportovci / spolu*3, 40, 100 * Citizens.Sportovci / spolu*3), Color.Red);
+					spriteBatch.Draw(GreenChart, new Rectangle(500, 400-100 * Citizens.ITckari / spolu*3, 40, 100 * Citizens.ITckari / spolu*3), Color.Green);
+					spriteBatch.Draw(BlueChart, new Rectangle(560, 400-100 * Citizens.Psickari / spolu*3, 40, 100 * Citizens.Psickari / spolu*3), Color.Blue);
 
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Sportovci).ToString(), new Vector2(447, 400), Color.White);
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.ITckari).ToString(), new Vector2(500, 400), Color.White);
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Citizens.Psickari).ToString(), new Vector2(560, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Citizens.Sportovci / spolu).ToString(), new Vector2(447, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Citizens.ITckari / spolu).ToString(), new Vector2(500, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Citizens.Psickari / spolu).ToString(), new Vector2(560, 400), Color.White);
 					
 					if (Language == 1) {
 						spriteBatch.DrawString(HeadFont, "                         Hobby (%)", new Vector2(419, 148), Color.Gray);
@@ -402,13 +403,13 @@ namespace CityWithDifficulty {
 				
 				if (Urad.MenuState == 8) {
 					spriteBatch.Draw(SudPripad, new Vector2(0, 0), Color.White);
-					spriteBatch.Draw(RedChart, new Rectangle(447, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.VozickariPopulacia*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.VozickariPopulacia*3), Color.Red);
-					spriteBatch.Draw(GreenChart, new Rectangle(500, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.CudzinciPopulacia*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia)*Systems.Mensiny.CudzinciPopulacia*3), Color.Green);
-					spriteBatch.Draw(BlueChart, new Rectangle(560, 400-100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.RomoviaPopulacia*3, 40, 100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia)*Systems.Mensiny.RomoviaPopulacia*3), Color.Blue);
+					spriteBatch.Draw(RedChart, new Rectangle(447, 400-100 * Systems.Mensiny.VozickariPopulacia / spolu*3, 40, 100 * Systems.Mensiny.VozickariPopulacia / spolu*3), Color.Red);
+					spriteBatch.Draw(GreenChart, new Rectangle(500, 400-100 * Systems.Mensiny.CudzinciPopulacia / spolu*3, 40, 100 * Systems.Mensiny.CudzinciPopulacia / spolu*3), Color.Green);
+					spriteBatch.Draw(BlueChart, new Rectangle(560, 400-100 * Systems.Mensiny.RomoviaPopulacia / spolu*3, 40, 100 * Systems.Mensiny.RomoviaPopulacia / spolu*3), Color.Blue);
 
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.VozickariPopulacia).ToString(), new Vector2(447, 400), Color.White);
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.CudzinciPopulacia).ToString(), new Vector2(500, 400), Color.White);
-					spriteBatch.DrawString(HeadFont, (100/(Systems.Mensiny.CudzinciPopulacia+Systems.Mensiny.RomoviaPopulacia+Systems.Mensiny.VozickariPopulacia) * Systems.Mensiny.RomoviaPopulacia).ToString(), new Vector2(560, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Systems.Mensiny.VozickariPopulacia / spolu).ToString(), new Vector2(447, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Systems.Mensiny.CudzinciPopulacia / spolu).ToString(), new Vector2(500, 400), Color.White);
+					spriteBatch.DrawString(HeadFont, (100 * Systems.Mensiny.RomoviaPopulacia / spolu).ToString(), new Vector2(560, 400), Color.White);
 					
 					if (Language == 1) {
 						spriteBatch.DrawString(HeadFont, "                         Menšiny (%)", new Vector2(419, 148), Color.Gray);
@@ -491,7 +492,7 @@ namespace CityWithDifficulty {
 							break;
 						}
 						if (Language == 1) spriteBatch.DrawString(HeadFont, "Kôš", new Vector2(975, 223), Color.White);
-						else spriteBatch.DrawString(HeadFont, "Body", new Vector2(975, 223), Color.White);
+						else spriteBatch.DrawString(HeadFont, "Bin", new Vector2(975, 223), Color.White);
 					}
 				}
 				
@@ -510,13 +511,13 @@ namespace CityWithDifficulty {
 						spriteBatch.DrawString(HeadFont, "Hospital(" + Buildings.Urad.Liecebna + "/10) " + (10000*Buildings.Urad.Liecebna) + "$", new Vector2(450, 196), Color.White);
 						spriteBatch.DrawString(HeadFont, "Fire Station(" + Buildings.Urad.Hasici + "/10)   " + (10000*Buildings.Urad.Hasici) + "$", new Vector2(450, 246), Color.White);
 						spriteBatch.DrawString(HeadFont, "Sport(" + Buildings.Urad.Sport + "/10)   " + (10000*Buildings.Urad.Sport) + "$", new Vector2(450, 296), Color.White);
-						spriteBatch.DrawString(HeadFont, "Lights(" + Urad.Osvetlenie + "/10)   " + (10000*Urad.Osvetlenie) + "$", new Vector2(450, 346), Color.White);
+						spriteBatch.DrawString(HeadFont, "Lights(" + Urad.Osvetlenie + "/5)   " + 2000 + "$", new Vector2(450, 346), Color.White);
 						spriteBatch.DrawString(HeadFont, "Education(" + Urad.Skolstvo + "/10)   " + (10000*Urad.Skolstvo) + "$", new Vector2(450, 396), Color.White); 
 					}
 					if (Buildings.Urad.Liecebna < 10) spriteBatch.Draw(Buildings.Urad.Plus, new Vector2(820, 189), Color.White);
 					if (Buildings.Urad.Hasici < 10) spriteBatch.Draw(Buildings.Urad.Plus, new Vector2(820, 238), Color.White);
 					if (Buildings.Urad.Sport < 10) spriteBatch.Draw(Buildings.Urad.Plus, new Vector2(820, 287), Color.White);
-					if (Urad.Osvetlenie < 10) spriteBatch.Draw(Buildings.Urad.Plus, new Vector2(820, 337), Color.White);	
+					if (Urad.Osvetlenie < 5) spriteBatch.Draw(Buildings.Urad.Plus, new Vector2(820, 337), Color.White);	
 					if (Urad.Skolstvo < 10) spriteBatch.Draw(Buildings.Urad.Plus, new Vector2(820, 386), Color.White);	
 				}
 				
@@ -738,7 +739,7 @@ namespace CityWithDifficulty {
 			if (ShowInfoBloob) {
 				spriteBatch.Draw(InfoBloob, new Vector2(930, 0), Color.AliceBlue);
 				spriteBatch.DrawString(HeadFont, Other.parseText(HeadFont, 400, InfoBloobHead), new Vector2(942, 10), Color.Gray);
-				spriteBatch.DrawString(InfoFont, Other.parseText(HeadFont, 400, InfoBloobText), new Vector2(942, 50), Color.White);
+				spriteBatch.DrawString(InfoFont, Other.parseText(InfoFont, 400, InfoBloobText), new Vector2(942, 50), Color.White);
 			}
 			
 			if (ShowingBook) {

@@ -575,10 +575,10 @@ namespace CityWithDifficulty
                 Systems.Weather.SpawnCloud = new TimeSpan(0, 0, new Random().Next(6, 12));
             }
             if (Systems.Weather.SpawnCloud.Seconds > 0) { Systems.Weather.SpawnCloud = Systems.Weather.SpawnCloud - TimeUpdate; }
+            Systems.Weather.ToRemove.Clear();
             foreach (Systems.Weather.Cloud i in Systems.Weather.List)
             {
                 i.Pos.X += 0.5f;
-                Systems.Weather.ToRemove.Clear();
                 if (i.Pos.X > 1200) { Systems.Weather.ToRemove.Add(i); }
             }
             foreach (Systems.Weather.Cloud i in Systems.Weather.ToRemove) { Systems.Weather.List.Remove(i); }
@@ -587,7 +587,7 @@ namespace CityWithDifficulty
                 Systems.Weather.SetWeather(WeatherID);
                 if (Systems.Weather.Type > 0)
                 {
-                    if (Systems.Weather.DurationLeft.Minutes > 0)
+                    if (Systems.Weather.DurationLeft > TimeSpan.Zero)
                     {
                         Systems.Weather.DurationLeft -= gameTime.ElapsedGameTime;
                         RainLoopInstance.Play();
@@ -697,7 +697,7 @@ namespace CityWithDifficulty
             {
                 MiniGames.Skladka.Skladka.Update();
                 BinPos.X = mousestate.X - BinTexture.Width / 2;
-                if (BinPos.Y > 500) { BinPos.Y = mousestate.Y - BinTexture.Height / 2; }
+                if (mousestate.Y - BinTexture.Height / 2 > 500) { BinPos.Y = mousestate.Y - BinTexture.Height / 2; }
                 else { BinPos.Y = 500; }
                 BinRect.X = (int)BinPos.X;
                 BinRect.Y = (int)BinPos.Y + 57;
@@ -712,8 +712,8 @@ namespace CityWithDifficulty
                     {
                         case 1:
                             if (SkladkaPokusy == 10) { Stars = 3; }
-                            if (SkladkaPokusy >= 5 && SkladkaPokusy < 8) { Stars = 2; }
-                            if (SkladkaPokusy < 3) { Stars = 1; }
+                            if (SkladkaPokusy >= 5 && SkladkaPokusy < 10) { Stars = 2; }
+                            if (SkladkaPokusy < 5) { Stars = 1; }
                             votocko = 10 * SkladkaPokusy;
                             break;
                         case 2:
@@ -733,7 +733,7 @@ namespace CityWithDifficulty
                     TotalReceivedMoney += SkladkaBody * (Level / 2) / Difficulty;
                     Systems.Other.GiveExp((SkladkaBody / 100) * (Difficulty * 2) / 3 * Speed);
                     MiniGames.Skladka.Skladka.ShowingResult = true;
-                    MiniGames.Skladka.Skladka.MaxLevel++;
+                    if (MiniGames.Skladka.Skladka.Level == MiniGames.Skladka.Skladka.MaxLevel) { MiniGames.Skladka.Skladka.MaxLevel++; }
                     MediaPlayer.Volume = 1.0f;
                     Sucess.Play();
                 }
@@ -904,7 +904,7 @@ namespace CityWithDifficulty
                 }
                 if (Urad.ShowingUrad && CanClick == 1 && Urad.ShowingMessage && Urad.MenuState == 2)
                 {
-                    if (Buildings.Urad.Yes.Intersects(mouserect)) { Urad.Accepted(); Urad.ShowingMessage = false; Buildings.Urad.MessageText = ""; }
+                    if (Buildings.Urad.Yes.Intersects(mouserect)) { Urad.ShowingMessage = false; Buildings.Urad.MessageText = ""; Urad.Accepted(); }
                     if (Buildings.Urad.No.Intersects(mouserect)) { Urad.Declined(); Urad.ShowingMessage = false; Buildings.Urad.MessageText = ""; }
                     CanClick = 0;
                 }

@@ -482,12 +482,12 @@ namespace CityWithDifficulty
                 {
                     Skola.Level++;
 
-                    Skola.StartGame(Level);
+                    Skola.StartGame(Skola.Level);
                     Stars = 0;
                 }
                 else if (QuestionBoxID == 47)
                 {
-                    Skola.StartGame(Level);
+                    Skola.StartGame(Skola.Level);
                     Stars = 0;
                 }
             }
@@ -504,7 +504,6 @@ namespace CityWithDifficulty
                 if (QuestionBoxID == 15)
                 {
                     GameState = 3;
-                    Sanitka.MaxLevel++;
                     Stars = 0;
                 }
                 if (QuestionBoxID == 27)
@@ -516,7 +515,7 @@ namespace CityWithDifficulty
                 if (QuestionBoxID == 28)
                 {
                     GameState = 3;  Money += (SkladkaBody * 10 / Difficulty);
-                    HighestDumpScore = SkladkaBody;
+                    if (SkladkaBody > HighestDumpScore) { HighestDumpScore = SkladkaBody; }
                     ShowDumpHint();
                     SkladkaBody = 0;
                     MediaPlayer.Stop();
@@ -561,6 +560,7 @@ namespace CityWithDifficulty
 
                     if (Money >= 5000)
                     {
+                        Money -= 5000; TotalSpendedMoney += 5000;
                         int v = Urad.DPH;
                         int.TryParse(PreInputText, out Urad.DPH);
                         if (Urad.DPH >= 100)
@@ -581,7 +581,7 @@ namespace CityWithDifficulty
                 {
                     if (Money >= 5000)
                     {
-
+                        Money -= 5000; TotalSpendedMoney += 5000;
                         int.TryParse(PreInputText, out Urad.Rychlost);
                         if (Urad.Rychlost < 25)
                         {
@@ -619,7 +619,7 @@ namespace CityWithDifficulty
                     int.TryParse(PreInputText, out Skola.Level);
                     if (Skola.Level <= Skola.MaxLevel && Skola.Level > 0)
                     {
-                        Skola.StartGame(Level);
+                        Skola.StartGame(Skola.Level);
                     }
                 }
             }
