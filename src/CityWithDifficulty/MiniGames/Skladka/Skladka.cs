@@ -172,7 +172,7 @@ namespace CityWithDifficulty.MiniGames.Skladka
             if (Keyboard.GetState().IsKeyDown(Keys.Space))
             {
 
-                if (Skladka.SpecialTimer.Seconds == 0 && Kos > 1)
+                if (Skladka.SpecialTimer.Seconds == 0 && Kos > 1 && !PowerActive)
                 {
                     PowerActive = true;
                     PowerTimer = new TimeSpan(0, 0, 5);

@@ -23,7 +23,6 @@ namespace CityWithDifficulty.MiniGames.Skola
                 Pos = P;
                 Texture = Textura;
                 Holding = false;
-                ItemList.Add(this);
             }
         }
         public static int Skore;
@@ -149,6 +148,8 @@ namespace CityWithDifficulty.MiniGames.Skola
                             Main.ShowQuestionBox(47, 2, false, "     Škola", "     School",
                                 "\n       Úspešnosť:          " + 0 + "%", "\n        Success:          " + 0 + "%",
                                 "Znova", "Again", "Ukončiť", "End");
+                            ItemList.Clear();
+                            CityWithDifficulty.MiniGames.Skladka.Skladka.ShowingResult = true;
 
 
                         }
@@ -169,6 +170,7 @@ namespace CityWithDifficulty.MiniGames.Skola
                                     Skola.HoldingItem = i;
                                     Skola.Holding = true;
                                     Skola.ItemsToRemove.Add(i);
+                                    break;
                                 }
 
 
@@ -255,11 +257,11 @@ namespace CityWithDifficulty.MiniGames.Skola
                             {
                                 Main.Stars = 3;
                             }
-                            if (Pokusy < 8 && Pokusy >= 5)
+                            if (Pokusy < 10 && Pokusy >= 5)
                             {
                                 Main.Stars = 2;
                             }
-                            if (Pokusy < 3)
+                            if (Pokusy < 5)
                             {
                                 Main.Stars = 1;
                             }
@@ -298,7 +300,10 @@ namespace CityWithDifficulty.MiniGames.Skola
                     Main.ShowQuestionBox(46, 2, false, "     Škola", "     School",
                         "\n       Úspešnosť:          " + TotalProcent + "%", "\n        Success:          " + TotalProcent + "%",
                         "Ďalej", "Next", "Koniec", "End");
-                    Skola.MaxLevel++;
+                    if (Skola.Level == Skola.MaxLevel)
+                    {
+                        Skola.MaxLevel++;
+                    }
                     MediaPlayer.Volume = 1;
                     Main.Sucess.Play();
                     CityWithDifficulty.MiniGames.Skladka.Skladka.ShowingResult = true;

@@ -145,7 +145,7 @@ namespace CityWithDifficulty.MiniGames.Sanitka
                     Main.Sucess.Play();
                     Main.ShowQuestionBox(15, 2, true, "Sanitka", "Ambulance", "Úspešne si dokončil " + Level + ".Level", "You've sucessfully finished " + Level + ".Level",
                         "Ďalej", "Next", "Koniec", "Cancel");
-                    MaxLevel++;
+                    if (Level == MaxLevel) MaxLevel++;
                     CityWithDifficulty.Systems.Other.GiveExp((Skore / 20) / Main.Difficulty / 3 * Main.Speed);
                     Main.Money += (Level * Skore / 3) / Main.Difficulty;
                     Main.TotalReceivedMoney += Level * Skore;
@@ -236,7 +236,7 @@ namespace CityWithDifficulty.MiniGames.Sanitka
             {
                 if (b.Dead == false)
                 {
-                    Rectangle obj = new Rectangle((int)b.Pos.X + 10, (int)b.Pos.Y + 10, KanisterTexture.Width - 10, KanisterTexture.Height - 10);
+                    Rectangle obj = new Rectangle((int)b.Pos.X + 10, (int)b.Pos.Y + 10, BlockadeTexture.Width - 10, BlockadeTexture.Height - 10);
                     if (obj.Intersects(pl_rect))
                     {
                         b.Dead = true;
@@ -278,10 +278,11 @@ namespace CityWithDifficulty.MiniGames.Sanitka
         public static void StartGame(int Level)
         {
             camera = new Camera2D(Main.spriteBatch);
-            batch = new SpriteBatch(Main.graphics.GraphicsDevice);
+            if (batch == null) batch = new SpriteBatch(Main.graphics.GraphicsDevice);
             camera = new Camera2D(batch);
 
             nodeList = new List<Scene2DNode>();
+            Jedla.Clear(); Kanistre.Clear(); Blokady.Clear();
             camera.Position = new Vector2(100, 800);
             cameraPosition = camera.Position;
             MediaPlayer.Play(Main.SkladkaTheme);
