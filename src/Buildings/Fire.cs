@@ -36,7 +36,7 @@ namespace CityWithDifficulty.Buildings
                 int randomg = rand.Next(1, Main.BuildingsList.Count);
                 Random = Main.BuildingsList[randomg];
                 CityWithDifficulty.Systems.Life.Fire = new TimeSpan(0, 0, 2, 0);
-                Main.FireInstance.Play();
+                if (OnFire) { Main.FireInstance.Play(); }
            }
         }
         public static void Update()

@@ -26,40 +26,44 @@ namespace CityWithDifficulty.Buildings
                     }
                 }
             }
-            if (HZapasTimer.Minutes == 0)
+            if (HZapasTimer <= TimeSpan.Zero)
             {
                 int random = new Random().Next(1,10);
                 if (random <= CityWithDifficulty.Buildings.Urad.Sport + new Random().Next(1,4))
                 {
-                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš hokejový tým vyhral zápas " + new Random().Next(4, 8) + "-" + new Random().Next(1, 3), "Your hockey team won the match " + new Random().Next(4, 8) + "-" + new Random().Next(1, 3));
+                    int goly = new Random().Next(4, 8), golySupera = new Random().Next(1, 3);
+                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš hokejový tým vyhral zápas " + goly + "-" + golySupera, "Your hockey team won the match " + goly + "-" + golySupera);
                     CityWithDifficulty.Systems.Citizens.ModifyHappines(0, 1, 0, 5);
                 }
                 else
                 {
-                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš hokejový tým prehral zápas " + new Random().Next(1, 3) + "-" + new Random().Next(4,6), "Your hockey team lost the match " + new Random().Next(1, 3) + "-" + new Random().Next(4, 6));
+                    int goly = new Random().Next(1, 3), golySupera = new Random().Next(4, 6);
+                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš hokejový tým prehral zápas " + goly + "-" + golySupera, "Your hockey team lost the match " + goly + "-" + golySupera);
                     CityWithDifficulty.Systems.Citizens.ModifyHappines(0, 1, 0, -5);
                 }
                 HZapasTimer = new TimeSpan(0, 6, 0);
             }
-            if (FZapasTimer.Minutes == 0)
+            if (FZapasTimer <= TimeSpan.Zero)
             {
                 int random = new Random().Next(1, 10);
                 if (random <= CityWithDifficulty.Buildings.Urad.Sport + new Random().Next(1, 4))
                 {
-                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš futbalový tým vyhral zápas " + new Random().Next(4, 8) + "-" + new Random().Next(1, 3), "Your football team won the match " + new Random().Next(4, 8) + "-" + new Random().Next(1, 3));
+                    int goly = new Random().Next(4, 8), golySupera = new Random().Next(1, 3);
+                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš futbalový tým vyhral zápas " + goly + "-" + golySupera, "Your football team won the match " + goly + "-" + golySupera);
                     CityWithDifficulty.Systems.Citizens.ModifyHappines(0, 1, 0, 5);
                 }
                 else
                 {
-                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš futbalový tým prehral zápas " + new Random().Next(1, 3) + "-" + new Random().Next(4, 6), "Your football team lost the match " + new Random().Next(1, 3) + "-" + new Random().Next(4, 6));
+                    int goly = new Random().Next(1, 3), golySupera = new Random().Next(4, 6);
+                    CityWithDifficulty.Systems.Other.InsertToScrollingText("Váš futbalový tým prehral zápas " + goly + "-" + golySupera, "Your football team lost the match " + goly + "-" + golySupera);
                     CityWithDifficulty.Systems.Citizens.ModifyHappines(0, 1, 0, -5);
                 }
                 FZapasTimer = new TimeSpan(0, 4, 0);
             }
 
             if (DrogovaTimer.Seconds > 0) { DrogovaTimer = DrogovaTimer - CityWithDifficulty.Main.TimeUpdate; }
-            if (FZapasTimer.Minutes > 0) { FZapasTimer = FZapasTimer - CityWithDifficulty.Main.TimeUpdate; }
-            if (HZapasTimer.Minutes > 0) { HZapasTimer = HZapasTimer - CityWithDifficulty.Main.TimeUpdate; }
+            if (FZapasTimer > TimeSpan.Zero) { FZapasTimer = FZapasTimer - CityWithDifficulty.Main.TimeUpdate; }
+            if (HZapasTimer > TimeSpan.Zero) { HZapasTimer = HZapasTimer - CityWithDifficulty.Main.TimeUpdate; }
             if (InfoTimer.Minutes > 0) { InfoTimer = InfoTimer - CityWithDifficulty.Main.TimeUpdate; }
         }
 

@@ -97,7 +97,7 @@ namespace CityWithDifficulty.Buildings
                 switch (page)
                 {
                     case 1:
-                        OpenBook("Katastrofy 21. storočia", "Disasters of 21st Century", "", "", "Zemetrasenie na Haiti - 2010\nHurikán Katrina - 2005", "Earthquake in Haiti - 2010\nHurricane Katrina - 2010", "", "");
+                        OpenBook("Katastrofy 21. storočia", "Disasters of 21st Century", "", "", "Zemetrasenie na Haiti - 2010\nHurikán Katrina - 2005", "Earthquake in Haiti - 2010\nHurricane Katrina - 2005", "", "");
                     break;
                 }
             }

@@ -65,7 +65,7 @@ namespace CityWithDifficulty.Buildings
             switch(CaseID)
             {
                 case 1:  
-                    Main.ShowInfoBox(2,true,"Celebrita","Celebrity","Obyvateľom vášho mesta sa zdá udelený trest príliš malý ich spokojnosť sa mierne znížila.","");
+                    Main.ShowInfoBox(2,true,"Celebrita","Celebrity","Obyvateľom vášho mesta sa zdá udelený trest príliš malý ich spokojnosť sa mierne znížila.","The citizens of your city find the sentence too light and their happiness slightly decreased.");
                     Systems.Citizens.ModifyHappines(0,0,0,-10);
                 break;
                 case 2:

@@ -162,7 +162,7 @@ namespace CityWithDifficulty.Buildings
                     }
                     else
                     {
-                        Main.Urad.SetQuestionMessage(23, "Nemáš 2000$!", "You don't have 2000$!", "Vo vašom meste sa má konať dobročinný koncert.Vaša stará kapela chce 2000$ za účinkovanie.Ponúkla sa vám aj nová kapela ktorá sa chce zviditelniť.", "There is going to be benefit concert in your City Your old band wants $ 2000  for a concert But you can accept free offer from new band which wants to raise its profile.", "Stará kapela", "Old Band", "Nová kapela", "New Band");
+                        Main.Urad.SetQuestionMessage(3, "Nemáš 2000$!", "You don't have 2000$!", "Vo vašom meste sa má konať dobročinný koncert.Vaša stará kapela chce 2000$ za účinkovanie.Ponúkla sa vám aj nová kapela ktorá sa chce zviditelniť.", "There is going to be benefit concert in your City Your old band wants $ 2000  for a concert But you can accept free offer from new band which wants to raise its profile.", "Stará kapela", "Old Band", "Nová kapela", "New Band");
                     }
                     break;
                 case (1):
@@ -175,7 +175,7 @@ namespace CityWithDifficulty.Buildings
                     if (Main.Money >= 20000)
                     {
                         Main.ShowInfoBox(2, true, "Výstavba", "Building", "Bytovky potešili trvalo ale aj dočasne fyzicky postihnutých ľudí vo vašom meste", "The music concert was good.Collected money was given to the Children's Home.");
-                        Main.Money -= 20000;
+                        Main.Money -= 20000; Main.TotalSpendedMoney += 20000;
                         int Pocet = new Random().Next(20,40);
                         for (int i = 0; i < Pocet; i++)
                         {
@@ -194,13 +194,13 @@ namespace CityWithDifficulty.Buildings
                     }
                     else
                     {
-                        Main.Urad.SetQuestionMessage(7, "Nemáš 20000$!", "You don't have 30000$", "Výstavba nových bezbariérových bytoviek vás bude stáť 30000$ ", "Construction of new barrier-free apartment\nhouses will cost you 30000$", "Postaviť", "Build", "Odmietnuť", "Decline");
+                        Main.Urad.SetQuestionMessage(2, "Nemáš 20000$!", "You don't have 30000$", "Výstavba nových bezbariérových bytoviek vás bude stáť 30000$ ", "Construction of new barrier-free apartment\nhouses will cost you 30000$", "Postaviť", "Build", "Odmietnuť", "Decline");
                     }
                     break;
                 case (4):
                     if (Main.Money >= 15000)
                     {
-                        int Ukaacka = new Random().Next(1, 2);
+                        int Ukaacka = new Random().Next(1, 3);
                         switch (Ukaacka)
                         {
                             case (1):
@@ -228,15 +228,15 @@ namespace CityWithDifficulty.Buildings
                                 Main.ShowInfoBox(2, true, "Rómska osada", "Gypsy settlement", "Rómovia sa nechceli presťahovať do bytov pretože sú ďaleko od mesta.", "Gypsies didn't wanted to move into the apartments because they are too far from the the city.");
                                 break;
                         }
-                        Main.Money -= 15000;
+                        Main.Money -= 15000; Main.TotalSpendedMoney += 15000;
                     }
                     else
                     {
-                        Main.Urad.SetQuestionMessage(24, "Nemáš 15000$", "You don't have 15000$", "Prišlo vám veľa sťažností na\nrómsku osadu pri meste.Stavebná\n firma vám ponúkla že postaví pri meste\nunimobunky pre rómov z osady.\nVýstavba vás bude stáť 15000$.", "You've received many complaints to Gypsy settlement which is near to the city.Building company offered you that they will build portable mounted housing units for 15000$", "Áno", "Yes", "Nie", "No");
+                        Main.Urad.SetQuestionMessage(4, "Nemáš 15000$", "You don't have 15000$", "Prišlo vám veľa sťažností na\nrómsku osadu pri meste.Stavebná\n firma vám ponúkla že postaví pri meste\nunimobunky pre rómov z osady.\nVýstavba vás bude stáť 15000$.", "You've received many complaints to Gypsy settlement which is near to the city.Building company offered you that they will build portable mounted housing units for 15000$", "Áno", "Yes", "Nie", "No");
                     }
                     break;
                 case (5):
-                    switch (new System.Random().Next(1, 2))
+                    switch (new System.Random().Next(1, 3))
                     {
                         case(1):
                             int Mrtvi = 0;
@@ -248,7 +248,7 @@ namespace CityWithDifficulty.Buildings
                             break;
                         case(2):
                             Main.ShowInfoBox(1, true, "Vodka", "Vodka", "Vaša vodka sa začala predávať na celom svete a stala sa veľmi obľúbenou.\nVaša popularita sa zvýšila", "Your vodka became available around the world and has become very popular.\nYour popularity was increased");
-                            CityWithDifficulty.Systems.Citizens.ModifyHappines(0, 0, 2, -20);
+                            CityWithDifficulty.Systems.Citizens.ModifyHappines(0, 0, 2, 20);
                             break;
                     }
                     break;

@@ -78,7 +78,7 @@ namespace CityWithDifficulty.Systems
                     {
                         if (Car.CurrentWay == Ca.CurrentWay)
                         {
-                            if (Ca != Car)
+                            if (Ca != Car && Ca.Speed < Car.Speed)
                             {
                                 Ca.Speed++;
 
@@ -125,7 +125,7 @@ namespace CityWithDifficulty.Systems
                     if (Car.CurrentWay == 2)
                     {
 
-                      float RoadPosit = Car.Pos.Y;
+                      float RoadPosit = Car.Pos.X;
 
                     
                             if (RoadPosit + Car.Speed > Car.CurrentDestination)

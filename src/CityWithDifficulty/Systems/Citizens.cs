@@ -106,6 +106,12 @@ namespace CityWithDifficulty.Systems
             Mensiny.VozickariSpokojnost = 0;
             Mensiny.CudzinciSpokojnost = 0;
             Mensiny.RomoviaSpokojnost = 0;
+            foreach (Citizen citizen in CitizensList)
+            {
+                if (citizen.Mensina == 1) { Mensiny.VozickariSpokojnost += citizen.Spokojnost; }
+                if (citizen.Mensina == 2) { Mensiny.CudzinciSpokojnost += citizen.Spokojnost; }
+                if (citizen.Mensina == 3) { Mensiny.RomoviaSpokojnost += citizen.Spokojnost; }
+            }
 
             if (Mensiny.VozickariPopulacia > 0)
             {
@@ -131,7 +137,7 @@ namespace CityWithDifficulty.Systems
                 {
                     Citizen.Spokojnost += suma;
                 }
-                if (mensina == Citizen.Mensina)
+                if (mensina != 0 && mensina == Citizen.Mensina)
                 {
                     Citizen.Spokojnost += suma;
                 }
@@ -139,7 +145,7 @@ namespace CityWithDifficulty.Systems
                 {
                     Citizen.Spokojnost += suma;
                 }
-                if (zavislost == Citizen.Zavislost)
+                if (zavislost != 0 && zavislost == Citizen.Zavislost)
                 {
                     Citizen.Spokojnost += suma;
                 }

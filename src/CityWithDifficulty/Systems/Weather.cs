@@ -63,7 +63,7 @@ namespace CityWithDifficulty.Systems
                     SnowPos[i] = new Vector2(rand.Next(-200, 1280), rand.Next(0, 720));
                 }
             }
-            else if (DurationLeft.Minutes == 0)
+            else if (DurationLeft <= TimeSpan.Zero)
             {
                 //Pocasie dobehlo, dalsie spustenie ShowWeather ho spusti znova
                 Spustene = false;
