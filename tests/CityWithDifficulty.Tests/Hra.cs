@@ -15,12 +15,13 @@ namespace CityWithDifficulty.Tests
     {
         public Main Game;
         private readonly ConcurrentQueue<Action> fronta = new ConcurrentQueue<Action>();
+        private readonly ConcurrentQueue<Action> frontaKreslenia = new ConcurrentQueue<Action>();
         private readonly ManualResetEventSlim pripravena = new ManualResetEventSlim();
         private readonly Thread vlakno;
         private Exception chyba;
         private long snimky;
 
-        private class Ovladac : GameComponent
+        private class Ovladac : DrawableGameComponent
         {
             private readonly Hra hra;
             public Ovladac(Game game, Hra hra) : base(game) { this.hra = hra; }
@@ -29,6 +30,11 @@ namespace CityWithDifficulty.Tests
                 Interlocked.Increment(ref hra.snimky);
                 hra.pripravena.Set();
                 while (hra.fronta.TryDequeue(out Action a)) { a(); }
+            }
+            // Po Main.Draw (base.Draw), pred zobrazením snímky
+            public override void Draw(GameTime gameTime)
+            {
+                while (hra.frontaKreslenia.TryDequeue(out Action a)) { a(); }
             }
         }
 
@@ -59,9 +65,14 @@ namespace CityWithDifficulty.Tests
 
         public void Run(Action a)
         {
+            Run(a, fronta);
+        }
+
+        private void Run(Action a, ConcurrentQueue<Action> doFronty)
+        {
             Exception vynimka = null;
             ManualResetEventSlim hotovo = new ManualResetEventSlim();
-            fronta.Enqueue(() => { try { a(); } catch (Exception e) { vynimka = e; } hotovo.Set(); });
+            doFronty.Enqueue(() => { try { a(); } catch (Exception e) { vynimka = e; } hotovo.Set(); });
             if (!hotovo.Wait(TimeSpan.FromSeconds(20)))
             {
                 throw new Exception("hra neodpovedá", chyba);
@@ -74,6 +85,14 @@ namespace CityWithDifficulty.Tests
             T v = default(T);
             Run(() => v = f());
             return v;
+        }
+
+        // Farba bodu vykreslenej snímky
+        public Color Bod(int x, int y)
+        {
+            Color[] farba = new Color[1];
+            Run(() => Game.GraphicsDevice.GetBackBufferData(new Rectangle(x, y, 1, 1), farba, 0, 1), frontaKreslenia);
+            return farba[0];
         }
 
         public void Snimky(int n)

@@ -116,11 +116,12 @@ namespace CityWithDifficulty.Tests
         [Fact]
         public void NovaHra_PenazeObcaniaMenoATutorial()
         {
-            hra.Run(() => { Main.Difficulty = 1; Citizens.CitizensList.Clear(); });
+            hra.Run(() => { Main.Difficulty = 1; Citizens.CitizensList.Clear(); Mensiny.VozickariPopulacia = 0; Mensiny.CudzinciPopulacia = 0; Mensiny.RomoviaPopulacia = 0; });
             hra.Click(640, 415);
             Assert.Equal(3, hra.Get(() => Main.GameState));
             Assert.Equal(100000, hra.Get(() => Main.Money));
             Assert.Equal(50, hra.Get(() => Citizens.CitizensList.Count));
+            Assert.Equal(new[] { 60, 60, 60 }, hra.Get(() => new[] { Mensiny.VozickariSpokojnost, Mensiny.CudzinciSpokojnost, Mensiny.RomoviaSpokojnost }));
             Assert.Equal("Jan", hra.Get(() => Main.Month));
 
             hra.Click(640, 500);

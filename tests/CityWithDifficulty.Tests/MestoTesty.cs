@@ -70,6 +70,11 @@ namespace CityWithDifficulty.Tests
             Assert.Equal(8, hra.Get(() => Main.Urad.MenuState));
             Assert.Equal(25000, hra.Get(() => Main.Money));
             Assert.NotEqual("", hra.Get(() => Urad.MessageText));
+            // Stĺpec vozíčkarov (50 %) aj v meste so 140 obyvateľmi
+            int[] mensiny = hra.Get(() => new[] { Mensiny.VozickariPopulacia, Mensiny.CudzinciPopulacia, Mensiny.RomoviaPopulacia });
+            hra.Run(() => { Mensiny.VozickariPopulacia = 70; Mensiny.CudzinciPopulacia = 40; Mensiny.RomoviaPopulacia = 30; });
+            Assert.Equal(Color.Red, hra.Bod(467, 300));
+            hra.Run(() => { Mensiny.VozickariPopulacia = mensiny[0]; Mensiny.CudzinciPopulacia = mensiny[1]; Mensiny.RomoviaPopulacia = mensiny[2]; });
             hra.Click(818, 480);
             hra.Click(818, 480);
             hra.Click(529, 480);
@@ -88,6 +93,8 @@ namespace CityWithDifficulty.Tests
             hra.Pis("35");
             hra.Click(630, 435);
             Assert.Equal(35, hra.Get(() => Urad.DPH));
+            Assert.Equal(25000, hra.Get(() => Main.Money));
+            hra.Run(() => Main.Money = 30000);
 
             int liecebna = hra.Get(() => Urad.Liecebna);
             hra.Click(818, 480);
@@ -197,6 +204,17 @@ namespace CityWithDifficulty.Tests
             Assert.StartsWith(hra.Get(() => Other.ScrollingText), hra.Get(() => Main.InfoBoxText));
             Assert.Equal(2, hra.Get(() => Weather.Type));
             Assert.True(hra.Get(() => auto.Pos.X) > -60);
+
+            // Auto, ktoré dobehne pomalšie v tom istom pruhu, ho zrýchli najviac na svoju rýchlosť
+            float[] rychlosti = hra.Get(() =>
+            {
+                Cars.Car pomale = new Cars.Car(new Vector2(600, 1000), 2, 2, 0), rychle = new Cars.Car(new Vector2(580, 1000), 3, 2, 0);
+                Cars.List.Add(pomale); Cars.List.Add(rychle);
+                for (int i = 0; i < 10; i++) { Cars.Move(); }
+                Cars.List.Remove(pomale); Cars.List.Remove(rychle);
+                return new[] { pomale.Speed, rychle.Speed };
+            });
+            Assert.Equal(new[] { 3f, 3f }, rychlosti);
             hra.Run(() => { Main.ShowWeather = false; foreach (Citizens.Citizen c in Citizens.CitizensList) { c.Spokojnost = 60; } });
         }
 

@@ -47,6 +47,7 @@ namespace CityWithDifficulty.Tests
             Assert.Equal("130", hra.Get(() => Main.PreInputText));
             hra.Click(630, 435);
             Assert.Equal(120, hra.Get(() => Urad.Rychlost));
+            Assert.Equal(195000, hra.Get(() => Main.Money));
             hra.Run(() => Urad.Rychlost = 50);
         }
 
@@ -62,6 +63,9 @@ namespace CityWithDifficulty.Tests
             Assert.NotEqual(y, hra.Get(() => Weather.RainPos[5].Y));
 
             hra.Run(() => Weather.DurationLeft = TimeSpan.FromSeconds(59));
+            hra.Snimky(5);
+            Assert.True(hra.Get(() => Main.ShowWeather));
+            hra.Run(() => Weather.DurationLeft = TimeSpan.FromMilliseconds(50));
             hra.Cakaj(() => !Main.ShowWeather);
             hra.Snimky(5);
             Assert.False(hra.Get(() => Main.ShowWeather));
@@ -106,7 +110,8 @@ namespace CityWithDifficulty.Tests
             Assert.Equal(skore + 100, hra.Get(() => Sanitka.Skore));
             Assert.Equal(10, hra.Get(() => Sanitka.Speed));
 
-            hra.Run(() => { Sanitka.Health = 25; Sanitka.Blokady.Add(new Sanitka.Blokada(Sanitka.PlayerPos)); });
+            // Blokáda nad sanitkou ju zasiahne spodkom svojho obrázka (vyššieho ako kanister)
+            hra.Run(() => { Sanitka.Health = 25; Sanitka.Blokady.Add(new Sanitka.Blokada(Sanitka.PlayerPos - new Vector2(0, Sanitka.BlockadeTexture.Height - 5))); });
             hra.Snimky(2);
             Assert.Equal(1, hra.Get(() => Sanitka.Lives));
             Assert.Equal(100, hra.Get(() => Sanitka.Health));
@@ -133,11 +138,49 @@ namespace CityWithDifficulty.Tests
             hra.Click(630, 435);
 
             int spokojnost = hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1 && c.Zavislost > 1).Spokojnost);
+            // Vozíčkar vyliečený zo závislosti (Zavislost 0, ako ho vylieči liečebňa) dostane zmenu raz
+            Citizens.Citizen vylieceny = hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1 && c.Zavislost < 2));
+            hra.Run(() => vylieceny.Zavislost = 0);
+            int spokojnostVylieceneho = hra.Get(() => vylieceny.Spokojnost);
             hra.Run(() => Main.Urad.SetQuestionMessage(1, "Ponuka", "Offer", "Úplatok 250000$.", "A 250000$ bribe.", "Prijať", "Accept", "Odmietnuť", "Decline"));
             hra.Click(529, 480);
             Assert.Equal(251000, hra.Get(() => Main.Money));
             Assert.Equal(spokojnost - 35, hra.Get(() => Citizens.CitizensList.First(c => c.Mensina == 1 && c.Zavislost > 1).Spokojnost));
+            Assert.Equal(spokojnostVylieceneho - 35, hra.Get(() => vylieceny.Spokojnost));
             Assert.Equal("", hra.Get(() => Urad.MessageText));
+            hra.Click(650, 520);
+
+            // Bytovky bez 20000$: ponuka sa vráti v pošte a prijatá s peniazmi bytovky postaví
+            hra.Run(() => { Main.Money = 10000; Main.Urad.SetQuestionMessage(2, "Výstavba", "Building", "Bytovky stoja 20000$.", "It costs 20000$.", "Postaviť", "Build", "Odmietnuť", "Decline"); });
+            hra.Click(529, 480);
+            Assert.Equal(2, hra.Get(() => Urad.MessageID));
+            Assert.Contains("30000$", hra.Get(() => Urad.MessageText));
+            obcania = hra.Get(() => Citizens.CitizensList.Count);
+            hra.Run(() => Main.Money = 50000);
+            hra.Click(529, 480);
+            Assert.Equal(30000, hra.Get(() => Main.Money));
+            Assert.True(hra.Get(() => Citizens.CitizensList.Count) >= obcania + 20);
+
+            // Osada a vodka: oba výsledky sa striedajú náhodne
+            string[] vysledky = hra.Get(() =>
+            {
+                int pocet = Citizens.CitizensList.Count;
+                System.Collections.Generic.HashSet<string> texty = new System.Collections.Generic.HashSet<string>();
+                for (int i = 0; i < 20; i++)
+                {
+                    Main.Money = 15000;
+                    Main.Urad.SetQuestionMessage(4, "Osada", "Settlement", "", "", "Áno", "Yes", "Nie", "No");
+                    Main.Urad.Accepted();
+                    texty.Add(Main.InfoBoxText);
+                    Main.Urad.SetQuestionMessage(5, "Vodka", "Vodka", "", "", "Áno", "Yes", "Nie", "No");
+                    Main.Urad.Accepted();
+                    texty.Add(Main.InfoBoxText);
+                }
+                Citizens.CitizensList.RemoveRange(pocet, Citizens.CitizensList.Count - pocet);
+                return texty.ToArray();
+            });
+            Assert.Equal(4, vysledky.Length);
+            hra.Run(() => Main.ShowingBox = false);
         }
     }
 }
