@@ -739,7 +739,7 @@ namespace CityWithDifficulty {
 			if (ShowInfoBloob) {
 				spriteBatch.Draw(InfoBloob, new Vector2(930, 0), Color.AliceBlue);
 				spriteBatch.DrawString(HeadFont, Other.parseText(HeadFont, 400, InfoBloobHead), new Vector2(942, 10), Color.Gray);
-				spriteBatch.DrawString(InfoFont, Other.parseText(InfoFont, 400, InfoBloobText), new Vector2(942, 50), Color.White);
+				spriteBatch.DrawString(InfoFont, Other.parseText(HeadFont, 400, InfoBloobText), new Vector2(942, 50), Color.White);
 			}
 			
 			if (ShowingBook) {
