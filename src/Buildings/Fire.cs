@@ -11,7 +11,7 @@ namespace CityWithDifficulty.Buildings
     {
 
         public static bool OnFire = false;
-        public static string Random;
+        public static string BurningBuilding;
         public static Texture2D SmallFire, MediumFire,LargeFire, Bucket;
         public static Vector2 BucketPos;
         public static bool BucketPicked;
@@ -33,8 +33,8 @@ namespace CityWithDifficulty.Buildings
                     }
                 }
                 Random rand = new Random();
-                int randomg = rand.Next(1, Main.BuildingsList.Count);
-                Random = Main.BuildingsList[randomg];
+                int random = rand.Next(1, Main.BuildingsList.Count);
+                BurningBuilding = Main.BuildingsList[random];
                 CityWithDifficulty.Systems.Life.Fire = new TimeSpan(0, 0, 2, 0);
                 if (OnFire) { Main.FireInstance.Play(); }
            }
@@ -64,7 +64,7 @@ namespace CityWithDifficulty.Buildings
                 {
 
                     Rectangle Sprite = new Rectangle(0,0,0,0);
-                    switch (Random)
+                    switch (BurningBuilding)
                     {
                         case "Nemocnica":
                             Sprite = new Rectangle(223, 126,Main.NemocnicaTexture.Width,Main.NemocnicaTexture.Height);

@@ -200,8 +200,8 @@ namespace CityWithDifficulty.Buildings
                 case (4):
                     if (Main.Money >= 15000)
                     {
-                        int Ukaacka = new Random().Next(1, 3);
-                        switch (Ukaacka)
+                        int Vysledok = new Random().Next(1, 3);
+                        switch (Vysledok)
                         {
                             case (1):
                                 Main.ShowInfoBox(2, true, "Rómska osada", "Gypsy settlement", "Nové byty sa rómom zapáčili a presťahovali sa do nich.", "Gypsies have moved into new apartments and their happiness was increased.");

@@ -292,30 +292,30 @@ namespace CityWithDifficulty {
 					if (Buildings.Fire.BucketPicked) {
 						spriteBatch.Draw(Buildings.Fire.Bucket, Buildings.Fire.BucketPos, Color.White);
 					}
-					if (Buildings.Fire.Random == "Nemocnica") {
+					if (Buildings.Fire.BurningBuilding == "Nemocnica") {
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(237, 177), Color.White);
 						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(254, 290), Color.White);
 						spriteBatch.Draw(Buildings.Fire.MediumFire, new Vector2(310, 98), Color.White);
 					}
-					if (Buildings.Fire.Random == "Televizia") {
+					if (Buildings.Fire.BurningBuilding == "Televizia") {
 						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(880, 110), Color.White);
 					}
-					if (Buildings.Fire.Random == "Sud") {
+					if (Buildings.Fire.BurningBuilding == "Sud") {
 						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(1123, 251), Color.White);
 						spriteBatch.Draw(Buildings.Fire.MediumFire, new Vector2(1050, 172), Color.White);
 					}
-					if (Buildings.Fire.Random == "Urad") {
+					if (Buildings.Fire.BurningBuilding == "Urad") {
 						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(703, 275), Color.White);
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(583, 220), Color.White);
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(805, 200), Color.White);
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(836, 264), Color.White);
 					}
-					if (Buildings.Fire.Random == "Skola") {
+					if (Buildings.Fire.BurningBuilding == "Skola") {
 						spriteBatch.Draw(Buildings.Fire.LargeFire, new Vector2(983, 512), Color.White);
 						spriteBatch.Draw(Buildings.Fire.MediumFire, new Vector2(885, 380), Color.White);
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(1126, 429), Color.White);
 					}
-					if (Buildings.Fire.Random == "Kniznica") {
+					if (Buildings.Fire.BurningBuilding == "Kniznica") {
 						spriteBatch.Draw(Buildings.Fire.SmallFire, new Vector2(440, 490), Color.White);
 					}
 				}

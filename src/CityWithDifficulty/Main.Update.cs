@@ -706,7 +706,7 @@ namespace CityWithDifficulty
                 //Vyhodnotenie hry po spadnutí všetkých predmetov
                 if (!MiniGames.Skladka.Skladka.Counting && MiniGames.Skladka.Skladka.ObjectsCountToFall == 0)
                 {
-                    int votocko = 0;
+                    int TotalProcent = 0;
                     MiniGames.Skladka.Skladka.ObjectList.Clear();
                     switch (Difficulty)
                     {
@@ -714,21 +714,21 @@ namespace CityWithDifficulty
                             if (SkladkaPokusy == 10) { Stars = 3; }
                             if (SkladkaPokusy >= 5 && SkladkaPokusy < 10) { Stars = 2; }
                             if (SkladkaPokusy < 5) { Stars = 1; }
-                            votocko = 10 * SkladkaPokusy;
+                            TotalProcent = 10 * SkladkaPokusy;
                             break;
                         case 2:
                             if (SkladkaPokusy == 5) { Stars = 3; }
                             if (SkladkaPokusy < 5 && SkladkaPokusy >= 4) { Stars = 2; }
                             if (SkladkaPokusy < 4) { Stars = 1; }
-                            votocko = 20 * SkladkaPokusy;
+                            TotalProcent = 20 * SkladkaPokusy;
                             break;
                         case 3:
                             if (SkladkaPokusy == 2) { Stars = 3; }
                             if (SkladkaPokusy == 1) { Stars = 2; }
-                            votocko = 50 * SkladkaPokusy;
+                            TotalProcent = 50 * SkladkaPokusy;
                             break;
                     }
-                    ShowQuestionBox(28, 2, false, "     Skladka", "     Dump", "\n       Úspešnosť:          " + votocko + "%", "\n        Success:          " + votocko + "%", "Ďalej", "Next", "Koniec", "End");
+                    ShowQuestionBox(28, 2, false, "     Skladka", "     Dump", "\n       Úspešnosť:          " + TotalProcent + "%", "\n        Success:          " + TotalProcent + "%", "Ďalej", "Next", "Koniec", "End");
                     MiniGames.Skladka.Skladka.ObjectList.Clear();
                     TotalReceivedMoney += SkladkaBody * (Level / 2) / Difficulty;
                     Systems.Other.GiveExp((SkladkaBody / 100) * (Difficulty * 2) / 3 * Speed);

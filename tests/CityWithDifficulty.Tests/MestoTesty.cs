@@ -228,7 +228,7 @@ namespace CityWithDifficulty.Tests
                 Life.Fire = TimeSpan.Zero;
             });
             hra.Cakaj(() => Fire.OnFire);
-            Assert.Equal("Kniznica", hra.Get(() => Fire.Random));
+            Assert.Equal("Kniznica", hra.Get(() => Fire.BurningBuilding));
             Assert.True(hra.Get(() => Life.Fire) > TimeSpan.FromMinutes(1));
             hra.Click(225, 225);
             Assert.True(hra.Get(() => Fire.BucketPicked));
@@ -243,7 +243,7 @@ namespace CityWithDifficulty.Tests
                 Fire.BucketPicked = false; Life.Fire = TimeSpan.Zero;
             });
             hra.Cakaj(() => Fire.OnFire);
-            Assert.Equal("Televizia", hra.Get(() => Fire.Random));
+            Assert.Equal("Televizia", hra.Get(() => Fire.BurningBuilding));
             hra.Click(225, 225);
             hra.Mys(910, 150);
             Assert.False(hra.Get(() => Fire.OnFire));
