@@ -47,8 +47,7 @@ namespace CityWithDifficulty.Buildings
 
                 if (mouseState.LeftButton == ButtonState.Pressed && BucketPicked == false)
                 {
-                    MouseState mstate = Mouse.GetState();
-                    Rectangle cursor = new Rectangle(mstate.X, Mouse.GetState().Y, 20, 20);
+                    Rectangle cursor = new Rectangle(mouseState.X, mouseState.Y, 20, 20);
                     Rectangle spritePos = new Rectangle((int)BucketPos.X, (int)BucketPos.Y , Bucket.Width, Bucket.Height);
                     if (cursor.Intersects(spritePos))
                     {
@@ -63,7 +62,7 @@ namespace CityWithDifficulty.Buildings
                 if (BucketPicked == true)
                 {
 
-                    Rectangle Sprite = new Rectangle(0,0,0,0);
+                    Rectangle Sprite = Rectangle.Empty;
                     switch (BurningBuilding)
                     {
                         case "Nemocnica":

@@ -41,7 +41,7 @@ namespace CityWithDifficulty
             {
                 Life.Update();
                 Buildings.Invisible.Update();
-                float experience = ((float)CurrentExp / (float)MaxExp) * 100;
+                float experience = ((float)CurrentExp / MaxExp) * 100;
                 ExpRectangle = new Rectangle(520, 57, (int)experience * 3, 23);
 
                 //Autá

@@ -44,7 +44,7 @@ namespace CityWithDifficulty.Systems
                         break;
 
                 }
-                if (Color == new Color(0, 0, 0))
+                if (Color == Color.Black)
                 {
                     Color = Color.Blue;
                 }

@@ -32,7 +32,7 @@ namespace CityWithDifficulty.Systems
         public static Texture2D Rain, Snow, CL1, CL2, CL3;
         public static List<Cloud> List = new List<Cloud>();
         public static List<Cloud> ToRemove = new List<Cloud>();
-        public static TimeSpan SpawnCloud = new TimeSpan(0, 0, 0);
+        public static TimeSpan SpawnCloud = TimeSpan.Zero;
 
         //0 = ziadne, 1 = dazd, inak sneh
         public static int Type;

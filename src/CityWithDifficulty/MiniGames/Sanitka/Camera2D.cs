@@ -32,8 +32,7 @@ namespace CityWithDifficulty.MiniGames.Sanitka
         private Vector2 ApplyTransformations(Vector2 nodePosition)
         {
             
-            var modelviewPosition = nodePosition- cameraPosition;
-            return modelviewPosition;
+            return nodePosition - cameraPosition;
         }
         public void Translate(Vector2 moveVector)
         {

@@ -156,7 +156,7 @@ namespace CityWithDifficulty.MiniGames.Sanitka
                     Main.ShowInfoBox(2, true, "Sanitka", "Ambulance", "Úspešne si dokončil " + Level + ".Level", "You've sucessfully finished " + Level + ".Level");
                     Main.GameState = 3;
                     CityWithDifficulty.Systems.Other.GiveExp((Skore / 20) / Main.Difficulty / 3 * Main.Speed);
-                    Main.Money += (Level * Skore / 3) / Main.Difficulty; ;
+                    Main.Money += (Level * Skore / 3) / Main.Difficulty;
                     Main.TotalReceivedMoney += Level * Skore;
                     MediaPlayer.Volume = 1;
                     Main.Sucess.Play();

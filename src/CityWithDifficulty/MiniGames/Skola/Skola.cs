@@ -161,10 +161,9 @@ namespace CityWithDifficulty.MiniGames.Skola
                         foreach (Item i in Skola.ItemList)
                         {
                             MouseState MS = Mouse.GetState();
-                            if (new Rectangle(MS.X, Mouse.GetState().Y, 3, 3).Intersects(new Rectangle((int)i.Pos.X, (int)i.Pos.Y, i.Texture.Width, i.Texture.Height)))
+                            if (new Rectangle(MS.X, MS.Y, 3, 3).Intersects(new Rectangle((int)i.Pos.X, (int)i.Pos.Y, i.Texture.Width, i.Texture.Height)))
                             {
-                                MouseState MouseState = Mouse.GetState();
-                                if (MouseState.LeftButton == ButtonState.Pressed)
+                                if (Mouse.GetState().LeftButton == ButtonState.Pressed)
                                 {
                                     i.Holding = true;
                                     Skola.HoldingItem = i;
